@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class GameFinishScript : MonoBehaviour {
+	
+	public static bool comp;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class cube3 : MonoBehaviour {
+	
+	public static bool nowreset;
+}

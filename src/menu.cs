@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class menu : MonoBehaviour {
+	
+	public static int userlevel;
+}

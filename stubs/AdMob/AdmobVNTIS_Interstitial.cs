@@ -1,0 +1,6 @@
+// Stand-in for the AdMob plug-in's interstitial component: the type only.
+using UnityEngine;
+
+public class AdmobVNTIS_Interstitial : MonoBehaviour
+{
+}

@@ -1,0 +1,1 @@
+com.example.parking###http://ads.example/banner.png
