@@ -199,7 +199,7 @@ public class NewBehaviourScript1 : MonoBehaviour {
 		
 			
     	case("PauseBtn"):
-			if(PlayerPrefs.GetInt("snd")==1)
+			if(PlayerPrefs.GetInt("Snd")==1)
 			{
 				AudioListener.volume=0;
 			}
@@ -209,7 +209,7 @@ public class NewBehaviourScript1 : MonoBehaviour {
 		Time.timeScale=0f;				
 		break;
 		case("PlayBtn"):   
-		if(PlayerPrefs.GetInt("snd")==1)
+		if(PlayerPrefs.GetInt("Snd")==1)
 			{
 				AudioListener.volume=1;
 			}
@@ -414,7 +414,7 @@ public class NewBehaviourScript1 : MonoBehaviour {
 			StopAllCoroutines();
 			oh=1;
 			
-		if(PlayerPrefs.GetInt("snd")==0)
+		if(PlayerPrefs.GetInt("Snd")==0)
 			{
 				gameOver.GetComponent<AudioSource>().enabled=false;
 				musicBg.GetComponent<AudioSource>().enabled=false;
