@@ -1,10 +1,9 @@
-using System.Text.RegularExpressions;
 using Xunit;
 
 /// <summary>One test a job of ../shared/jobs.md, through the example program as a player runs it.</summary>
 public class JobTests
 {
-	static int Count(string output, string line) { return Regex.Matches(output, Regex.Escape(line)).Count; }
+	static int Count(string output, string line) { return output.Split(line).Length - 1; }
 
 	[Fact]
 	public void StartOfLevelHidesTheMainScreenUntilTheDriverHasShown()
