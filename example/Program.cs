@@ -99,6 +99,10 @@ public class Program {
 			// As physics calls it while a wheel of the car stays in the area.
 			target.SendMessage("OnTriggerStay", screen.car.GetComponent<Collider>());
 			break;
+		case "leave" when target != null:
+			// As physics calls it when the wheel leaves the area.
+			target.SendMessage("OnTriggerExit", screen.car.GetComponent<Collider>());
+			break;
 		case "wait":
 			for (int n = (int)Math.Round(float.Parse(words[1]) / 0.02f); n > 0; n--)
 				Engine.Frame(0.02f);

@@ -396,7 +396,8 @@ public class NewBehaviourScript1 : MonoBehaviour {
 	void Update () {
 		
 		
-		if(PlayerPrefs.GetInt("music")==0)
+		// Music stays off once the level is won, as the level-complete block below turns it off.
+		if(PlayerPrefs.GetInt("music")==0 || GameConstant.winner)
 		{
 			musicBg.GetComponent<AudioSource>().enabled=false;
 		}

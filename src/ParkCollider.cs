@@ -23,8 +23,8 @@ public class ParkCollider : MonoBehaviour {
 	
 	}
 	/// <summary>
-	/// Each trigger records only its own wheel flag. Parking counts as done only once all four
-	/// wheel areas have been entered.
+	/// Each trigger records only its own wheel flag, and OnTriggerExit clears it. Parking counts as
+	/// done only while all four wheel areas hold a wheel at once.
 	/// </summary>
 	void OnTriggerStay(Collider col)
 	{
@@ -50,6 +50,20 @@ public class ParkCollider : MonoBehaviour {
 			gameObject.SetActive(false);
 			_parkObject.SetActive(false);
 			Invoke("ActivateTruck",1f);
+		}
+	}
+	void OnTriggerExit(Collider col)
+	{
+		switch(gameObject.name)
+		{
+		case("wl1"):GameConstant.wl1=false;
+		break;
+		case("wl2"):GameConstant.wl2=false;
+		break;
+		case("wl3"):GameConstant.wl3=false;
+		break;
+		case("wl4"):GameConstant.wl4=false;
+		break;
 		}
 	}
 	void ActivateTruck()

@@ -42,6 +42,8 @@ public class JobTests
 		Assert.False(Host.Shows(looks[2], "truck"));
 		Assert.True(Host.Shows(looks[3], "truck"));
 		Assert.Equal(2, Count(output, "PLz ActivateCar"));
+		var passedOver = Host.Looks("wait 3; wheel wl1; leave wl1; wheel wl2; leave wl2; wheel wl3; leave wl3; wheel wl4; wait 0.02; look")[0];
+		Assert.True(Host.Shows(passedOver, "wl4") && Host.Shows(passedOver, "parkingSpot") && Host.Shows(passedOver, "mainScreen"));
 	}
 
 	[Fact]
