@@ -58,9 +58,9 @@ public class NewBehaviourScript1 : MonoBehaviour {
 	public GameObject[] levels;
 	
 	public GameObject[] levelObj;
-	int oh=0;
-	AdmobVNTIS x;
-	AdmobVNTIS_Interstitial y;
+	int finishShown=0;
+	AdmobVNTIS admob;
+	AdmobVNTIS_Interstitial admobInterstitial;
 	
 	/// <summary>
 	/// Reset runs before any Start in this scene, so the shared static and PlayerPrefs state is
@@ -118,7 +118,7 @@ public class NewBehaviourScript1 : MonoBehaviour {
 		PlayerPrefs.SetFloat("height",3.91f);
 		 PlayerPrefs.SetInt("score",0);
 		 
-		 oh=0;
+		 finishShown=0;
 		 
 		 // A "Snd" value of 0 means muted. A missing key also reads as 0, so sound starts muted
 		 // until the player turns it on.
@@ -138,8 +138,8 @@ public class NewBehaviourScript1 : MonoBehaviour {
 		}
 
 		if (Application.platform == RuntimePlatform.Android) {
-						x = (AdmobVNTIS)GameObject.Find ("AdmobVNTISObject").GetComponent ("AdmobVNTIS");
-						x.showBanner ();
+						admob = (AdmobVNTIS)GameObject.Find ("AdmobVNTISObject").GetComponent ("AdmobVNTIS");
+						admob.showBanner ();
 				} 
 				
 
@@ -405,15 +405,15 @@ public class NewBehaviourScript1 : MonoBehaviour {
 		{
 			musicBg.GetComponent<AudioSource>().enabled=true;
 		}
-		// oh keeps this block to a single run per level, even though winner stays true on later
-		// frames.
-		if(GameConstant.winner  && oh==0)
+		// finishShown keeps this block to a single run per level, even though winner stays true on
+		// later frames.
+		if(GameConstant.winner  && finishShown==0)
 		{
 			Debug.Log("Called GameFinish PopUP......");
 			// This stops the self-restarting timerCount, so the shown time stays at the finish
 			// value.
 			StopAllCoroutines();
-			oh=1;
+			finishShown=1;
 			
 		if(PlayerPrefs.GetInt("Snd")==0)
 			{
