@@ -185,7 +185,7 @@ public class NewBehaviourScript1 : MonoBehaviour {
 		
 		
 		// The switch matches exact GameObject names, and the match is case-sensitive.
-		switch(obj.gameObject.name)
+		switch(obj.name)
 		{
 			
 			
@@ -264,7 +264,7 @@ public class NewBehaviourScript1 : MonoBehaviour {
 		
 				// The two cameras are toggled in opposite directions, so exactly one is active
 				// after each press.
-				if(firstCam.activeSelf==true)
+				if(firstCam.activeSelf)
 				{
 					firstCam.SetActive(false);
 					secondCam_2.SetActive(true);
@@ -486,7 +486,7 @@ public class NewBehaviourScript1 : MonoBehaviour {
 			crashPanel.SetActive(true);
 			ReloadBtn.SetActive(true);
 			timeOut=true;
-			car.gameObject.GetComponent<CarControllerV2>().enabled = false;
+			car.GetComponent<CarControllerV2>().enabled = false;
 			Time.timeScale=0;	
 		}
 	}

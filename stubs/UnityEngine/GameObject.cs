@@ -16,8 +16,6 @@ namespace UnityEngine
 			Engine.objects.Add(this);
 		}
 
-		public GameObject gameObject { get { return this; } }
-
 		public Transform transform { get { return GetComponent<Transform>(); } }
 
 		public bool activeSelf { get { return active; } }
