@@ -292,11 +292,10 @@ public class NewBehaviourScript1 : MonoBehaviour {
 	
 	void postStarData()
 	{
-		string datas= string.Empty;
 		// When no starData is stored, stat holds nine nulls. Concatenating a null adds nothing, so
 		// those slots come out empty.
 		string[] stat=new string[9];
-		datas=PlayerPrefs.GetString("starData");
+		string datas=PlayerPrefs.GetString("starData");
 		if(datas!=string.Empty)
 		{
 			char[] delimiterChars = { '|'};
@@ -304,10 +303,8 @@ public class NewBehaviourScript1 : MonoBehaviour {
 			Debug.Log(stat.Length);
 		}
 		
-		float bestTime=times;
-		int bestScore=Mathf.RoundToInt(bestTime);
-		string star=string.Empty;
-		star=string.Empty+UnityEngine.Random.Range(1,3);
+		int bestScore=Mathf.RoundToInt(times);
+		string star=string.Empty+UnityEngine.Random.Range(1,3);
 		
 		
 		if(menu.userlevel==1)
@@ -381,10 +378,6 @@ public class NewBehaviourScript1 : MonoBehaviour {
 			if(i<stat.Length-1)
 			{
 				result+="|";
-			}
-			else
-			{
-				result = result;
 			}
 			
 		}
@@ -625,11 +618,9 @@ public class NewBehaviourScript1 : MonoBehaviour {
         {
             Debug.Log("WWW Ok!: " + www.data);
 
-            string str = www.data;
-            
             // Only the first two parts are used: part 0 is the store package and part 1 is the
             // banner image URL. If only one part arrives, url stays null.
-            var result = Regex.Split(str, "###");
+            var result = Regex.Split(www.data, "###");
             for (int i=0; i<result.Length; i++)
             {
 
