@@ -6,7 +6,7 @@ using System.Runtime.CompilerServices;
 using System.Threading;
 using Xunit;
 
-/// <summary>The house-ad banner (job 12), with the ad server's stand-in serving on this machine and the proxy pointed at it.</summary>
+/// <summary>The house-ad banner, with the ad server's stand-in serving on this machine and the proxy pointed at it.</summary>
 public class BannerTests
 {
 	static string Ads([CallerFilePath] string file = "") { return Path.Combine(Path.GetDirectoryName(file), "..", "stubs", "ads"); }

@@ -1,6 +1,6 @@
 using Xunit;
 
-/// <summary>One test a job of ../shared/jobs.md, through the example program as a player runs it.</summary>
+/// <summary>One test for each job of the scripts, through the example program as a player runs it.</summary>
 public class JobTests
 {
 	static int Count(string output, string line) { return output.Split(line).Length - 1; }
